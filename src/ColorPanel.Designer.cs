@@ -1,0 +1,4 @@
+namespace TeamCalendar
+{
+    public delegate void ColorChangedHandler(object sender, ColorChangeArgs e);
+}

@@ -1,0 +1,4 @@
+namespace TeamCalendar
+{
+    public delegate void DaySelectedEventHandler(object sender, DaySelectedEventArgs e);
+}
