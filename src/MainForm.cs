@@ -17,6 +17,11 @@ namespace TeamCalendar
         /// Set only by tray Exit.
         /// </summary>
         bool stop;
+        /// <summary>
+        /// Set by the first MainForm_Load. Mono raises Load again when ShowInTaskbar recreates
+        /// the handle, and the threads and handlers must be set up once.
+        /// </summary>
+        bool loaded;
         public MainForm()
         {            
             Logger.Log("Team Calendar is starting");
@@ -55,7 +60,7 @@ namespace TeamCalendar
                     MessageBox.Show(this, TeamCalendar.Properties.Resources.OpenSettingsFailed, TeamCalendar.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning); 
             }
             // set up the default category
-            DataModel.Instance.categories.Add(new EventCategory(TeamCalendar.Properties.Resources.DefaultCategoryName, Color.White, false, false, 0, false, 0));
+            DataModel.Instance.categories.Add(new EventCategory(TeamCalendar.Properties.Resources.DefaultCategoryName, Color.Black, false, false, 0, false, 0));
 
             DataModel.Load();
 
@@ -492,6 +497,10 @@ namespace TeamCalendar
         }
         private void MainForm_Load(object sender, EventArgs e)
         {
+            if (loaded)
+                return;
+            loaded = true;
+
             if (Settings.instance.StartUpMinimized)
             {
                 Visible = false;

@@ -4,8 +4,6 @@ using System.Threading;
 
 namespace TeamCalendar 
 {
-    internal delegate void NaggerEventHandler(Object sender, SchedulerEventArgs e);
-
     class MessageInfo
     {
         public DateTime date;

@@ -9,6 +9,25 @@ namespace TeamCalendar
 {
 	public delegate void SchedularEventHandler(object sender, SchedulerEventArgs e);
 
+	public class SchedulerEventArgs : EventArgs
+	{
+		public DateTime date;
+
+		public CalendarEvent calEvent;
+
+		/// <summary>
+		/// True when the event's category asks for repeated reminders.
+		/// </summary>
+		public bool nagger;
+
+		public SchedulerEventArgs(DateTime date, CalendarEvent calEvent, bool nagger)
+		{
+			this.date = date;
+			this.calEvent = calEvent;
+			this.nagger = nagger;
+		}
+	}
+
 	class Shceduler
 	{
 		#region ShedulerMembers

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TeamCalendar.Tests
+{
+    public class ReminderTests : TestApp
+    {
+        [Fact]
+        public void StartPopsUpTodaysRemindersAndAdvanceReminders()
+        {
+            EventCategory plain = new EventCategory(Properties.Resources.DefaultCategoryName, Color.Black, false, false, 0, false, 0);
+            EventCategory deadlines = new EventCategory("Deadlines", Color.Red, false, false, 0, true, 3);
+            DataModel.Instance.categories.AddRange(new[] { plain, deadlines });
+            DataModel.Instance.calendarEvents.Add(NewEvent("Standup", DateTime.Today, plain, true));
+            DataModel.Instance.calendarEvents.Add(NewEvent("Release", DateTime.Today.AddDays(2), deadlines, true));
+            DataModel.Instance.calendarEvents.Add(NewEvent("Lunch", DateTime.Today, plain, false));
+            DataModel.Save();
+
+            MainForm form = new MainForm();
+            try
+            {
+                form.Show();
+                HashSet<string> shown = new HashSet<string>();
+                Pump(() =>
+                {
+                    shown.UnionWith(Application.OpenForms.OfType<NotificationForm>().Select(popup => popup.Controls["textLabel"].Text));
+                    return shown.Count >= 2;
+                }, 15000);
+                Assert.Equal(new[] { "Release", "Standup" }, shown.OrderBy(text => text));
+            }
+            finally
+            {
+                Exit(form);
+            }
+        }
+
+        [Fact]
+        public void SchedulerRaisesTodaysEventWithTheCategoryNaggerFlag()
+        {
+            EventCategory nagging = new EventCategory("Nagging", Color.Black, true, true, 1, false, 0);
+            DataModel.Instance.categories.Add(nagging);
+            CalendarEvent calendarEvent = NewEvent("Call", DateTime.Today, nagging, true);
+            SchedulerEventArgs raised = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            Shceduler scheduler = new Shceduler();
+            scheduler.SchedularEvent += (sender, e) => { raised = e; done.Set(); };
+            scheduler.start();
+            scheduler.addEvent(DateTime.Now, calendarEvent);
+            Assert.True(done.WaitOne(5000));
+            scheduler.exit();
+            Assert.Same(calendarEvent, raised.calEvent);
+            Assert.True(raised.nagger);
+        }
+
+        [Fact]
+        public void NaggerRepeatsAfterTheSpanUntilCleared()
+        {
+            EventCategory nagging = new EventCategory("Nagging", Color.Black, true, true, 0, false, 0);
+            DataModel.Instance.categories.Add(nagging);
+            Nagger nagger = new Nagger();
+            int nags = 0;
+            nagger.NagerEvent += (sender, e) =>
+            {
+                if (Interlocked.Increment(ref nags) == 2)
+                    nagger.clear();
+            };
+            nagger.start();
+            nagger.SchedularEvent(this, new SchedulerEventArgs(DateTime.Now, NewEvent("Call", DateTime.Today, nagging, true), false));
+            nagger.SchedularEvent(this, new SchedulerEventArgs(DateTime.Now, NewEvent("Call", DateTime.Today, nagging, true), true));
+            Assert.True(SpinWait.SpinUntil(() => nags == 2, 15000));
+            Thread.Sleep(1500);
+            nagger.exit();
+            Assert.Equal(2, nags);
+        }
+
+        [Fact]
+        public void ClickedPopupRaisesNotificationClosedAndATimedOutOneDoesNot()
+        {
+            int closed = 0;
+            NotificationClosedEventHandler count = (sender, e) => closed++;
+            Notifier.NotificationClosed += count;
+            try
+            {
+                Notifier.Show(1, 100, "Timed out");
+                Assert.True(Pump(() => !Application.OpenForms.OfType<NotificationForm>().Any(), 3000));
+                Assert.Equal(0, closed);
+
+                Notifier.Show(10, 100, "Clicked", "footer");
+                NotificationForm popup = Application.OpenForms.OfType<NotificationForm>().Single();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(popup, new object[] { EventArgs.Empty });
+                Assert.Equal(1, closed);
+                Assert.True(popup.IsDisposed || !popup.Visible);
+            }
+            finally
+            {
+                Notifier.NotificationClosed -= count;
+            }
+        }
+    }
+}
