@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -16,6 +17,17 @@ namespace TeamCalendar.Tests
     public abstract class TestApp : IDisposable
     {
         protected readonly string folder = Path.Combine(Path.GetTempPath(), "tc-" + Guid.NewGuid().ToString("N"));
+
+        static TestApp()
+        {
+            // Mono may still hand X events to the windows of forms that an earlier test disposed.
+            // Those are dropped; any other exception in a message loop fails the test.
+            Application.ThreadException += (sender, e) =>
+            {
+                if (!(e.Exception is ObjectDisposedException))
+                    ExceptionDispatchInfo.Capture(e.Exception).Throw();
+            };
+        }
 
         protected TestApp()
         {
@@ -65,11 +77,14 @@ namespace TeamCalendar.Tests
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
+            bool answered = false;
             timer.Tick += delegate
             {
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog != null)
+                // A tick already queued when the timer stops must not answer a later dialog.
+                if (dialog != null && !answered)
                 {
+                    answered = true;
                     timer.Dispose();
                     answer(dialog);
                 }
