@@ -18,8 +18,8 @@ namespace TeamCalendar
         /// </summary>
         bool stop;
         /// <summary>
-        /// Set by the first MainForm_Load. Mono raises Load again when ShowInTaskbar recreates
-        /// the handle, and the threads and handlers must be set up once.
+        /// Set by the first MainForm_Load. Mono raises Load again when the form is shown after
+        /// Load hid it, and the threads and handlers must be set up once.
         /// </summary>
         bool loaded;
         public MainForm()
@@ -27,6 +27,10 @@ namespace TeamCalendar
             Logger.Log("Team Calendar is starting");
             InitializeComponent();
             init();            
+            // The handle exists before Load, so the ShowInTaskbar change there recreates it. Under
+            // Mono, Load otherwise runs inside the first CreateHandle and leaves no handle for the
+            // scheduler's BeginInvoke.
+            CreateHandle();
         }    
         /// <summary>
         /// A message with Program.InstanceMessageID restores and activates the window instead of
@@ -457,6 +461,8 @@ namespace TeamCalendar
             shceduler.exit();
             nagger.exit();
             stop = true;
+            // Under Mono a tray icon still shown when the program ends hangs or breaks its exit.
+            notifyIcon.Visible = false;
             Close();
             Logger.Log("Team Calendar is sttoping");
         }

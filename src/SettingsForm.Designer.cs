@@ -95,7 +95,7 @@ namespace TeamCalendar
             // 
             // purgeValueNumericUpDown
             // 
-            this.purgeValueNumericUpDown.Location = new System.Drawing.Point(170, 170);
+            this.purgeValueNumericUpDown.Location = new System.Drawing.Point(190, 170);
             this.purgeValueNumericUpDown.Name = "purgeValueNumericUpDown";
             this.purgeValueNumericUpDown.Maximum = new decimal(new int[] {
             1000,
@@ -117,7 +117,7 @@ namespace TeamCalendar
             // 
             // purgeUnitComboBox
             // 
-            this.purgeUnitComboBox.Location = new System.Drawing.Point(226, 170);
+            this.purgeUnitComboBox.Location = new System.Drawing.Point(246, 170);
             this.purgeUnitComboBox.Name = "purgeUnitComboBox";
             this.purgeUnitComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.purgeUnitComboBox.Size = new System.Drawing.Size(80, 21);
@@ -125,7 +125,7 @@ namespace TeamCalendar
             // 
             // okButton
             // 
-            this.okButton.Location = new System.Drawing.Point(150, 210);
+            this.okButton.Location = new System.Drawing.Point(172, 210);
             this.okButton.Name = "okButton";
             this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Size = new System.Drawing.Size(75, 23);
@@ -135,7 +135,7 @@ namespace TeamCalendar
             // 
             // cancelButton
             // 
-            this.cancelButton.Location = new System.Drawing.Point(231, 210);
+            this.cancelButton.Location = new System.Drawing.Point(253, 210);
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.cancelButton.Size = new System.Drawing.Size(75, 23);
@@ -147,7 +147,7 @@ namespace TeamCalendar
             this.AcceptButton = this.okButton;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.cancelButton;
-            this.ClientSize = new System.Drawing.Size(318, 245);
+            this.ClientSize = new System.Drawing.Size(340, 245);
             this.Controls.Add(this.startUpWithWindowsCheckBox);
             this.Controls.Add(this.startUpMinimizedCheckBox);
             this.Controls.Add(this.notifyEventsOnStartupCheckBox);

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -35,11 +36,12 @@ namespace TeamCalendar.Tests
             MainForm form = new MainForm();
             form.Show();
             Assert.False(form.Visible);
+            Assert.True(form.IsHandleCreated);
             Program.InstanceMessageID = 0xC100;
             try
             {
                 Message message = Message.Create(form.Handle, Program.InstanceMessageID, IntPtr.Zero, IntPtr.Zero);
-                typeof(Form).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { message });
                 Assert.True(form.Visible);
             }
@@ -67,6 +69,7 @@ namespace TeamCalendar.Tests
 
             Exit(form);
             Assert.True(form.IsDisposed);
+            Assert.False(Get<NotifyIcon>(form, "notifyIcon").Visible);
             Assert.True(Get<Thread>(Get<object>(form, "shceduler"), "schedularThread").Join(5000));
             Assert.True(Get<Thread>(Get<object>(form, "nagger"), "naggerThread").Join(5000));
         }
@@ -242,7 +245,7 @@ namespace TeamCalendar.Tests
                 });
                 Get<ToolStripButton>(form, "aboutToolStripButton").PerformClick();
                 Assert.Contains(Properties.Resources.ApplicationName, texts);
-                Assert.Contains(Application.ProductVersion, texts);
+                Assert.Contains(typeof(MainForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, texts);
             }
         }
     }
