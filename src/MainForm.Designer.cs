@@ -51,7 +51,7 @@ namespace TeamCalendar
             this.monthCalendar.Header.TextColor = System.Drawing.Color.White;
             this.monthCalendar.Header.YearSelectors = true;
             this.monthCalendar.ImageList = null;
-            this.monthCalendar.MaxDate = new System.DateTime(2019, 4, 4, 14, 41, 44, 851);
+            this.monthCalendar.MaxDate = System.DateTime.MaxValue;
             this.monthCalendar.MinDate = new System.DateTime(1999, 4, 4, 14, 41, 44, 851);
             this.monthCalendar.Month.BackgroundImage = null;
             this.monthCalendar.Month.BorderStyles.Normal = System.Windows.Forms.ButtonBorderStyle.Solid;

@@ -42,8 +42,11 @@ namespace Pabo.Calendar
         public TextProperties Footer { get; } = new TextProperties();
         public Header Header { get; } = new Header();
         public ImageList ImageList { get; set; }
-        public DateTime MinDate { get; set; }
-        public DateTime MaxDate { get; set; }
+        /// <summary>
+        /// The first and last days that can be selected.
+        /// </summary>
+        public DateTime MinDate { get; set; } = DateTime.MinValue;
+        public DateTime MaxDate { get; set; } = DateTime.MaxValue;
         public MonthProperties Month { get; } = new MonthProperties();
         public mcSelectionMode SelectionMode { get; set; }
         public bool ShowFocus { get; set; }

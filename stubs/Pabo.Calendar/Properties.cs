@@ -87,9 +87,9 @@ namespace Pabo.Calendar
     public class SelectedDatesCollection
     {
         private readonly List<DateTime> dates = new List<DateTime>();
-        private readonly Control owner;
+        private readonly MonthCalendar owner;
 
-        internal SelectedDatesCollection(Control owner)
+        internal SelectedDatesCollection(MonthCalendar owner)
         {
             this.owner = owner;
         }
@@ -115,8 +115,13 @@ namespace Pabo.Calendar
             return dates.BinarySearch(date.Date) >= 0;
         }
 
+        /// <summary>
+        /// Days outside the owner's MinDate to MaxDate are not selected.
+        /// </summary>
         internal void Add(DateTime date)
         {
+            if (date.Date < owner.MinDate.Date || date.Date > owner.MaxDate.Date)
+                return;
             int index = dates.BinarySearch(date.Date);
             if (index < 0)
             {
