@@ -131,10 +131,10 @@ namespace TeamCalendar
                 {
                     bool mustNotify = false;
                     //notify once on startup once per event if events occur/appear before program launch asap if enabled in settings
-                    if (Settings.instance.NotifyEventsOnStartup)
-                        mustNotify = bFisrtLoad && currentEvent.Reminder && thisDate.Date >= DateTime.Now.Date;
+                    if (Settings.instance.NotifyEventsOnStartup && bFisrtLoad)
+                        mustNotify = thisDate.Date >= DateTime.Now.Date;
                     else
-                        mustNotify = currentEvent.Reminder && thisDate.Date > DateTime.Now.Date;
+                        mustNotify = thisDate.Date > DateTime.Now.Date;
 
                     Logger.Log("syncCalendarModel shouldNotify=" + mustNotify);
 

@@ -41,6 +41,22 @@ namespace TeamCalendar.Tests
         }
 
         [Fact]
+        public void CategoryRemindersAreScheduledAgainAfterAnEdit()
+        {
+            using (MainForm form = new MainForm())
+            {
+                EventCategory reminded = new EventCategory("Reminded", Color.Red, true, false, 0, false, 0);
+                DataModel.Instance.categories.Add(reminded);
+                CalendarEvent lunch = NewEvent("Lunch", DateTime.Today.AddDays(1), DataModel.Instance.categories[0], false);
+                DataModel.Instance.calendarEvents.Add(NewEvent("Review", DateTime.Today.AddDays(1), reminded, false));
+                DataModel.Instance.calendarEvents.Add(lunch);
+                form.removeEvent(lunch);
+                SortedList<DateTime, CalendarEvent> queue = Get<SortedList<DateTime, CalendarEvent>>(Get<object>(form, "shceduler"), "messageQueue");
+                Assert.Equal(new[] { "Review" }, queue.Values.Select(calendarEvent => calendarEvent.Name));
+            }
+        }
+
+        [Fact]
         public void SchedulerRaisesTodaysEventWithTheCategoryNaggerFlag()
         {
             EventCategory nagging = new EventCategory("Nagging", Color.Black, true, true, 1, false, 0);
