@@ -125,9 +125,16 @@ namespace TeamCalendar
                                 {
                                     MessageInfo messege = efirst.Current.Value;
 
-                                    // Reset before raising, so a clear() during the wait below
-                                    // marks this message only.
+                                    // Remove before raising, so a subscriber that throws cannot
+                                    // make it fire again, and before re-adding, because addEvent
+                                    // uses the current Count for its stagger.
+                                    messageQueue.Remove(time);
+
+                                    // Both reset before raising, so only a clear() during the wait
+                                    // below marks this message, and an earlier Set, such as the
+                                    // re-add of the message before it, does not end that wait.
                                     removecurrent = false;
+                                    wh.Reset();
                                     if (NagerEvent != null)
                                     {
                                         NagerEvent(this, new SchedulerEventArgs(time, messege.calEvent, true));
@@ -136,10 +143,6 @@ namespace TeamCalendar
                                         // from other threads.
                                         wh.WaitOne(10000);
                                     }
-
-                                    // Remove before re-adding, because addEvent uses the current
-                                    // Count for its stagger.
-                                    messageQueue.Remove(time);
 
                                     if (!removecurrent)
                                     {
@@ -157,9 +160,10 @@ namespace TeamCalendar
                                 else
                                 {
                                     TimeSpan timediff = time - DateTime.Now;
-                                    sleepTime = (int)timediff.TotalMilliseconds;
-                                    // Clamped so a head that came due after the check gives a zero
-                                    // wait rather than a negative one.
+                                    // Capped at int.MaxValue (about 24.8 days), and clamped so a
+                                    // head that came due after the check gives a zero wait rather
+                                    // than a negative one.
+                                    sleepTime = (int)Math.Min(timediff.TotalMilliseconds, int.MaxValue);
                                     sleepTime = sleepTime > 0 ? sleepTime : 0;
                                 }
                             }

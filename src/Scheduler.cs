@@ -139,23 +139,27 @@ namespace TeamCalendar
 								DateTime time = item.Key;
 								if (DateTime.Now >= time)
 								{
+									// Removed before it is raised, so a handler that throws cannot
+									// make it fire again.
+									messageQueue.Remove(time);
+
 									if (SchedularEvent != null)
 									{
-										CalendarEvent curEvent = enumerator.Current.Value;
+										CalendarEvent curEvent = item.Value;
 										// Raised on the scheduler thread while the queue lock is
 										// held.
 										SchedularEvent(this, new SchedulerEventArgs(time, curEvent, curEvent.Category.AllDayReminder));
 									}
 
-									messageQueue.Remove(time);
 									// Loop back without sleeping so every overdue item fires in
 									// turn.
 									continue;
 								}
 								TimeSpan ts = time - DateTime.Now;
-								sleepTime = (int)ts.TotalMilliseconds;
-								// Time passes after the check above; WaitOne rejects negatives
-								// other than -1.
+								// Capped at int.MaxValue (about 24.8 days); the wait is recomputed
+								// when it ends. Time passes after the check above; WaitOne rejects
+								// negatives other than -1.
+								sleepTime = (int)Math.Min(ts.TotalMilliseconds, int.MaxValue);
 								sleepTime = sleepTime > 0 ? sleepTime : 0;
 							}
 							else

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -57,21 +60,53 @@ namespace TeamCalendar.Tests
         }
 
         [Fact]
-        public void SchedulerRaisesTodaysEventWithTheCategoryNaggerFlag()
+        public void SchedulerRaisesTodaysEventOnceWithTheCategoryNaggerFlag()
         {
             EventCategory nagging = new EventCategory("Nagging", Color.Black, true, true, 1, false, 0);
             DataModel.Instance.categories.Add(nagging);
             CalendarEvent calendarEvent = NewEvent("Call", DateTime.Today, nagging, true);
             SchedulerEventArgs raised = null;
+            int raises = 0;
             ManualResetEvent done = new ManualResetEvent(false);
             Shceduler scheduler = new Shceduler();
-            scheduler.SchedularEvent += (sender, e) => { raised = e; done.Set(); };
+            scheduler.SchedularEvent += (sender, e) =>
+            {
+                raised = e;
+                Interlocked.Increment(ref raises);
+                done.Set();
+                throw new InvalidOperationException();
+            };
             scheduler.start();
             scheduler.addEvent(DateTime.Now, calendarEvent);
             Assert.True(done.WaitOne(5000));
+            Thread.Sleep(500);
             scheduler.exit();
             Assert.Same(calendarEvent, raised.calEvent);
             Assert.True(raised.nagger);
+            Assert.Equal(1, raises);
+        }
+
+        [Fact]
+        public void SchedulerAndNaggerWaitForEventsMoreThanAMonthAhead()
+        {
+            EventCategory monthly = new EventCategory("Monthly", Color.Black, true, true, 60 * 24 * 30, false, 0);
+            DataModel.Instance.categories.Add(monthly);
+            CalendarEvent calendarEvent = NewEvent("Audit", DateTime.Today.AddDays(30), monthly, true);
+            StringWriter log = new StringWriter();
+            TextWriterTraceListener listener = new TextWriterTraceListener(log);
+            Trace.Listeners.Add(listener);
+            Shceduler scheduler = new Shceduler();
+            Nagger nagger = new Nagger();
+            scheduler.start();
+            nagger.start();
+            scheduler.addEvent(calendarEvent.StartDate, calendarEvent);
+            nagger.SchedularEvent(this, new SchedulerEventArgs(DateTime.Now, calendarEvent, true));
+            Thread.Sleep(500);
+            scheduler.exit();
+            nagger.exit();
+            Trace.Listeners.Remove(listener);
+            Assert.InRange(Regex.Matches(log.ToString(), "Schedular going to sleep").Count, 1, 3);
+            Assert.InRange(Regex.Matches(log.ToString(), "Nagger going to sleep").Count, 1, 3);
         }
 
         [Fact]
@@ -93,6 +128,40 @@ namespace TeamCalendar.Tests
             Thread.Sleep(1500);
             nagger.exit();
             Assert.Equal(2, nags);
+        }
+
+        [Fact]
+        public void NaggerDropsAMessageClosedWhileItShowsAndOneWhoseHandlerThrows()
+        {
+            EventCategory nagging = new EventCategory("Nagging", Color.Black, true, true, 0, false, 0);
+            DataModel.Instance.categories.Add(nagging);
+            Nagger nagger = new Nagger();
+            int nags = 0;
+            nagger.NagerEvent += (sender, e) =>
+            {
+                Interlocked.Increment(ref nags);
+                // The user closes the pop-up a moment after it shows.
+                ThreadPool.QueueUserWorkItem(state => { Thread.Sleep(300); nagger.clear(); });
+            };
+            // Queued before the thread starts, which leaves the wait handle set.
+            nagger.SchedularEvent(this, new SchedulerEventArgs(DateTime.Now, NewEvent("Call", DateTime.Today, nagging, true), true));
+            nagger.start();
+            Thread.Sleep(1500);
+            nagger.exit();
+            Assert.Equal(1, nags);
+
+            Nagger throwing = new Nagger();
+            int thrown = 0;
+            throwing.NagerEvent += (sender, e) =>
+            {
+                Interlocked.Increment(ref thrown);
+                throw new InvalidOperationException();
+            };
+            throwing.start();
+            throwing.SchedularEvent(this, new SchedulerEventArgs(DateTime.Now, NewEvent("Call", DateTime.Today, nagging, true), true));
+            Thread.Sleep(500);
+            throwing.exit();
+            Assert.Equal(1, thrown);
         }
 
         [Fact]
