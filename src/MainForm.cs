@@ -482,11 +482,12 @@ namespace TeamCalendar
         }
 
         /// <summary>
-        /// Any close except tray Exit only hides the form to the tray.
+        /// Any close except tray Exit or a Windows shutdown or logoff only hides the form to the
+        /// tray.
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!stop)
+            if (!stop && e.CloseReason != CloseReason.WindowsShutDown)
             {
                 e.Cancel = true;
                 Hide();

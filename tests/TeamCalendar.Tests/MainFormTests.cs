@@ -66,6 +66,9 @@ namespace TeamCalendar.Tests
             Assert.False(form.Visible);
             Get<ToolStripMenuItem>(form, "restoreToolStripMenuItem").PerformClick();
             Assert.True(form.Visible);
+            FormClosingEventArgs shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { shutdown });
+            Assert.False(shutdown.Cancel);
 
             Exit(form);
             Assert.True(form.IsDisposed);
