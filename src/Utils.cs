@@ -75,6 +75,7 @@ namespace TeamCalendar
                         }
                         catch (Exception) { }
                 }
+                reg.Close();
             }
         }
     }
