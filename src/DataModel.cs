@@ -12,7 +12,7 @@ namespace TeamCalendar
     public class DataModel {
 
         private List<EventCategory> categoriesData = new List<EventCategory>();
-        private List<CalendarEvent> calanerEventsData = new List<CalendarEvent>();
+        private List<CalendarEvent> calendarEventsData = new List<CalendarEvent>();
         
         
         public static String DATA_FILE_NAME = "TeamCalendar.xml";
@@ -65,10 +65,10 @@ namespace TeamCalendar
 
         public List<CalendarEvent> calendarEvents {
             get {
-                return this.calanerEventsData;
+                return this.calendarEventsData;
             }
             set {
-                this.calanerEventsData = value;
+                this.calendarEventsData = value;
             }
         }
 

@@ -106,7 +106,7 @@ namespace TeamCalendar
             this.notifyIcon.ContextMenuStrip = this.trayContextMenu;
             resources.ApplyResources(this.notifyIcon, "notifyIcon");
             this.notifyIcon.BalloonTipClicked += new System.EventHandler(this.notifyIcon_BalloonTipClicked);
-            this.notifyIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon1_MouseDoubleClick);
+            this.notifyIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon_MouseDoubleClick);
             // 
             // trayContextMenu
             // 

@@ -12,7 +12,7 @@ namespace TeamCalendar
         /// <summary>
         /// True until the first syncCalendarModel finishes. It gates startup notifications.
         /// </summary>
-        bool bFisrtLoad = true;
+        bool bFirstLoad = true;
         /// <summary>
         /// Set only by tray Exit.
         /// </summary>
@@ -69,7 +69,7 @@ namespace TeamCalendar
             DataModel.Load();
 
             // Both must exist before syncCalendarModel, which clears the scheduler and adds to it.
-            shceduler = new Shceduler();     
+            scheduler = new Scheduler();     
             nagger = new Nagger();            
             syncCalendarModel();
 
@@ -115,7 +115,7 @@ namespace TeamCalendar
             }
             
             //cleanup
-            shceduler.clear();
+            scheduler.clear();
             monthCalendar.Dates.Clear();
             
             // Purging runs before the loop, so purged events are neither shown nor scheduled.
@@ -131,7 +131,7 @@ namespace TeamCalendar
                 {
                     bool mustNotify = false;
                     //notify once on startup once per event if events occur/appear before program launch asap if enabled in settings
-                    if (Settings.instance.NotifyEventsOnStartup && bFisrtLoad)
+                    if (Settings.instance.NotifyEventsOnStartup && bFirstLoad)
                         mustNotify = thisDate.Date >= DateTime.Now.Date;
                     else
                         mustNotify = thisDate.Date > DateTime.Now.Date;
@@ -144,9 +144,9 @@ namespace TeamCalendar
                             // Today's occurrence is scheduled for now, because its midnight has
                             // already passed. Later days are scheduled at midnight.
                             if (thisDate.Date == DateTime.Now.Date)
-                                shceduler.addEvent(DateTime.Now, currentEvent);
+                                scheduler.addEvent(DateTime.Now, currentEvent);
                             else
-                                shceduler.addEvent(thisDate.Date, currentEvent);
+                                scheduler.addEvent(thisDate.Date, currentEvent);
                         }
 
                     if (currentEvent.Category.AdvancedReminder)
@@ -161,7 +161,7 @@ namespace TeamCalendar
                         // Otherwise it becomes tomorrow.
                         if (minAdvNotifDate < DateTime.Now)
                         {
-                            if (Settings.instance.NotifyEventsOnStartup && bFisrtLoad)
+                            if (Settings.instance.NotifyEventsOnStartup && bFirstLoad)
                                 minAdvNotifDate = DateTime.Now;
                             else
                                 minAdvNotifDate = DateTime.Now.Date + TimeSpan.FromDays(1);
@@ -179,7 +179,7 @@ namespace TeamCalendar
                             advNotif.EndDate = currentEvent.EndDate.Date;
                             advNotif.Category = currentEvent.Category;
                             advNotif.XmlCategory = advNotif.XmlCategory;
-                            shceduler.addEvent(cur, advNotif);
+                            scheduler.addEvent(cur, advNotif);
                         }
 
                     }
@@ -197,37 +197,37 @@ namespace TeamCalendar
                 } while (thisDate.CompareTo(currentEvent.EndDate) <= 0);
             }
             // From here on, startup notifications are no longer scheduled by later rebuilds.
-            bFisrtLoad = false;
+            bFirstLoad = false;
             Logger.Log("syncCalendarModel exit");
         }
 
         private delegate void SchedularEventInvoker(Object sender, SchedulerEventArgs e);
-        Shceduler shceduler;
+        Scheduler scheduler;
         Nagger nagger;
 
         /// <summary>
         /// Scheduler threads raise this, so it re-posts itself to the UI thread. Exceptions from
         /// Notifier are swallowed so a failed pop-up does not stop the handler.
         /// </summary>
-        private void shceduler_SchedularEvent(Object sender, SchedulerEventArgs e)
+        private void scheduler_SchedularEvent(Object sender, SchedulerEventArgs e)
         {
             if (this.InvokeRequired) {
-                SchedularEventInvoker si = new SchedularEventInvoker(shceduler_SchedularEvent);
+                SchedularEventInvoker si = new SchedularEventInvoker(scheduler_SchedularEvent);
                 this.BeginInvoke(si, new Object[] { sender, e });
                 return;
             }
             //we're not going to monitor following notification as we want to to disappear as promised
             try {                
                 Notifier.Show(10, 100, e.calEvent.Name);
-                Logger.Log("Notifier (shceduler): " + e.calEvent.Name);
+                Logger.Log("Notifier (scheduler): " + e.calEvent.Name);
             }
             catch (Exception) {}
         }
         // for bunch of notifications open-closed we try nagging
-        private void nagger_SchedularEvent(Object sender, SchedulerEventArgs e)
+        private void nagger_NaggerEvent(Object sender, SchedulerEventArgs e)
         {
             if (this.InvokeRequired) {
-                SchedularEventInvoker ni = new SchedularEventInvoker(nagger_SchedularEvent);
+                SchedularEventInvoker ni = new SchedularEventInvoker(nagger_NaggerEvent);
                 this.BeginInvoke(ni, new Object[] { sender, e });
                 return;
             }
@@ -437,7 +437,7 @@ namespace TeamCalendar
             }
         }
 
-        private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void notifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // ShowInTaskbar is restored because MainForm_Load clears it when starting minimized.
             ShowInTaskbar = true;
@@ -458,7 +458,7 @@ namespace TeamCalendar
         /// </summary>
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            shceduler.exit();
+            scheduler.exit();
             nagger.exit();
             stop = true;
             // Under Mono a tray icon still shown when the program ends hangs or breaks its exit.
@@ -517,12 +517,12 @@ namespace TeamCalendar
             // The scheduler feeds every reminder both to the one-time pop-up and to the nagger,
             // whose own events show the repeating pop-up. Handlers are attached before start so no
             // event fires unhandled.
-            shceduler.SchedularEvent += new SchedularEventHandler(shceduler_SchedularEvent);
-            shceduler.SchedularEvent += new SchedularEventHandler(nagger.SchedularEvent);
-            nagger.NagerEvent += new NaggerEventHandler(nagger_SchedularEvent);
+            scheduler.SchedularEvent += new SchedularEventHandler(scheduler_SchedularEvent);
+            scheduler.SchedularEvent += new SchedularEventHandler(nagger.SchedularEvent);
+            nagger.NaggerEvent += new NaggerEventHandler(nagger_NaggerEvent);
             Notifier.NotificationClosed += new NotificationClosedEventHandler(Notifier_NotificationClosed);
 
-            shceduler.start();
+            scheduler.start();
             nagger.start();            
         }
 

@@ -17,7 +17,7 @@ namespace TeamCalendar
 
 
     /// <summary>
-    /// Background worker that raises NagerEvent for queued events and re-queues each one after it
+    /// Background worker that raises NaggerEvent for queued events and re-queues each one after it
     /// fires, until its date has passed or clear() drops it. Queue keys are due times, and the
     /// earliest key is handled first.
     /// </summary>
@@ -63,7 +63,7 @@ namespace TeamCalendar
             }
         }
 
-        private void addEvent(MessageInfo messege)
+        private void addEvent(MessageInfo message)
         {
             lock (messageQueue)
             {
@@ -71,13 +71,13 @@ namespace TeamCalendar
                 // seconds for each entry already queued. For example, a span of 30 with 2 entries
                 // queued gives now + 30 min + 10 s. The stagger keeps keys apart, because
                 // SortedList rejects duplicate keys.
-                DateTime time = DateTime.Now + TimeSpan.FromMinutes(messege.calEvent.Category.AllDayReminderSpan) + TimeSpan.FromSeconds(messageQueue.Count * 5);
+                DateTime time = DateTime.Now + TimeSpan.FromMinutes(message.calEvent.Category.AllDayReminderSpan) + TimeSpan.FromSeconds(messageQueue.Count * 5);
                 try
                 {
-                    Logger.Log("Nagger messageQueue: " + time.ToString() + messege.calEvent.Name);
+                    Logger.Log("Nagger messageQueue: " + time.ToString() + message.calEvent.Name);
                     // If the key already exists, Add throws and the message is dropped without
                     // being queued.
-                    messageQueue.Add(time, messege);
+                    messageQueue.Add(time, message);
                 }
                 catch (Exception) { }
             }
@@ -97,7 +97,7 @@ namespace TeamCalendar
             wh.Set();
         }
 
-        public event NaggerEventHandler NagerEvent;
+        public event NaggerEventHandler NaggerEvent;
 
         void ThreadFunc()
         {
@@ -123,7 +123,7 @@ namespace TeamCalendar
                                 DateTime time = efirst.Current.Key;
                                 if (DateTime.Now >= time)
                                 {
-                                    MessageInfo messege = efirst.Current.Value;
+                                    MessageInfo message = efirst.Current.Value;
 
                                     // Remove before raising, so a subscriber that throws cannot
                                     // make it fire again, and before re-adding, because addEvent
@@ -135,9 +135,9 @@ namespace TeamCalendar
                                     // re-add of the message before it, does not end that wait.
                                     removecurrent = false;
                                     wh.Reset();
-                                    if (NagerEvent != null)
+                                    if (NaggerEvent != null)
                                     {
-                                        NagerEvent(this, new SchedulerEventArgs(time, messege.calEvent, true));
+                                        NaggerEvent(this, new SchedulerEventArgs(time, message.calEvent, true));
                                         // The wait happens while holding the queue lock. It ends
                                         // early on any Set, which includes clear() and addEvent
                                         // from other threads.
@@ -148,8 +148,8 @@ namespace TeamCalendar
                                     {
                                         // An event dated today keeps being re-queued. Once the
                                         // clock passes midnight, it is dropped.
-                                        if (messege.date.Date + TimeSpan.FromDays(1) > DateTime.Now.Date)
-                                            addEvent(messege);
+                                        if (message.date.Date + TimeSpan.FromDays(1) > DateTime.Now.Date)
+                                            addEvent(message);
                                     }
                                     else
                                         Logger.Log("Nagger remove current");

@@ -125,7 +125,7 @@ namespace TeamCalendar
 
         private bool _markweekends = true;
         private bool _weekend_saturday_sunday = true;
-        private bool _weekend_friday_saterday = false;
+        private bool _weekend_friday_saturday = false;
 
         private bool _autopurge = true;
         private int _autopurgeValue = 3;
@@ -204,8 +204,8 @@ namespace TeamCalendar
         /// The two weekend flags are kept as opposites. Setting either one also sets the other, so
         /// the value assigned last wins.
         /// </summary>
-        public bool WeekendSaterdaySunday {get { return _weekend_saturday_sunday; } set { _weekend_saturday_sunday = value; _weekend_friday_saterday = !value; }}
-        public bool WeekendFridaySaturday { get { return _weekend_friday_saterday; } set { _weekend_friday_saterday = value; _weekend_saturday_sunday = !value;}}
+        public bool WeekendSaterdaySunday {get { return _weekend_saturday_sunday; } set { _weekend_saturday_sunday = value; _weekend_friday_saturday = !value; }}
+        public bool WeekendFridaySaturday { get { return _weekend_friday_saturday; } set { _weekend_friday_saturday = value; _weekend_saturday_sunday = !value;}}
 
         public bool AutomaticPurge { get { return _autopurge; } set { _autopurge = value; } }
         public int AutomaticPurgeValue { get { return _autopurgeValue; } set { _autopurgeValue = value; } }

@@ -28,9 +28,9 @@ namespace TeamCalendar
 		}
 	}
 
-	class Shceduler
+	class Scheduler
 	{
-		#region ShedulerMembers
+		#region SchedulerMembers
 
 		public event SchedularEventHandler SchedularEvent;
 	
@@ -44,15 +44,15 @@ namespace TeamCalendar
 
 		#endregion
 
-		#region ShedulerContructor
-		public Shceduler()
+		#region SchedulerConstructor
+		public Scheduler()
 		{
-			Logger.Log("Shceduler created");
+			Logger.Log("Scheduler created");
 			schedularThread = new Thread(new ThreadStart(ThreadFunc));
 			
 		}
 		#endregion
-		#region ShedullerMethods
+		#region SchedulerMethods
 
 		public void start()
 		{

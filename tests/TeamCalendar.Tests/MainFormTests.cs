@@ -73,7 +73,7 @@ namespace TeamCalendar.Tests
             Exit(form);
             Assert.True(form.IsDisposed);
             Assert.False(Get<NotifyIcon>(form, "notifyIcon").Visible);
-            Assert.True(Get<Thread>(Get<object>(form, "shceduler"), "schedularThread").Join(5000));
+            Assert.True(Get<Thread>(Get<object>(form, "scheduler"), "schedularThread").Join(5000));
             Assert.True(Get<Thread>(Get<object>(form, "nagger"), "naggerThread").Join(5000));
         }
 

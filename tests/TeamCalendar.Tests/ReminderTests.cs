@@ -54,7 +54,7 @@ namespace TeamCalendar.Tests
                 DataModel.Instance.calendarEvents.Add(NewEvent("Review", DateTime.Today.AddDays(1), reminded, false));
                 DataModel.Instance.calendarEvents.Add(lunch);
                 form.removeEvent(lunch);
-                SortedList<DateTime, CalendarEvent> queue = Get<SortedList<DateTime, CalendarEvent>>(Get<object>(form, "shceduler"), "messageQueue");
+                SortedList<DateTime, CalendarEvent> queue = Get<SortedList<DateTime, CalendarEvent>>(Get<object>(form, "scheduler"), "messageQueue");
                 Assert.Equal(new[] { "Review" }, queue.Values.Select(calendarEvent => calendarEvent.Name));
             }
         }
@@ -68,7 +68,7 @@ namespace TeamCalendar.Tests
             SchedulerEventArgs raised = null;
             int raises = 0;
             ManualResetEvent done = new ManualResetEvent(false);
-            Shceduler scheduler = new Shceduler();
+            Scheduler scheduler = new Scheduler();
             scheduler.SchedularEvent += (sender, e) =>
             {
                 raised = e;
@@ -95,7 +95,7 @@ namespace TeamCalendar.Tests
             StringWriter log = new StringWriter();
             TextWriterTraceListener listener = new TextWriterTraceListener(log);
             Trace.Listeners.Add(listener);
-            Shceduler scheduler = new Shceduler();
+            Scheduler scheduler = new Scheduler();
             Nagger nagger = new Nagger();
             scheduler.start();
             nagger.start();
@@ -116,7 +116,7 @@ namespace TeamCalendar.Tests
             DataModel.Instance.categories.Add(nagging);
             Nagger nagger = new Nagger();
             int nags = 0;
-            nagger.NagerEvent += (sender, e) =>
+            nagger.NaggerEvent += (sender, e) =>
             {
                 if (Interlocked.Increment(ref nags) == 2)
                     nagger.clear();
@@ -137,7 +137,7 @@ namespace TeamCalendar.Tests
             DataModel.Instance.categories.Add(nagging);
             Nagger nagger = new Nagger();
             int nags = 0;
-            nagger.NagerEvent += (sender, e) =>
+            nagger.NaggerEvent += (sender, e) =>
             {
                 Interlocked.Increment(ref nags);
                 // The user closes the pop-up a moment after it shows.
@@ -152,7 +152,7 @@ namespace TeamCalendar.Tests
 
             Nagger throwing = new Nagger();
             int thrown = 0;
-            throwing.NagerEvent += (sender, e) =>
+            throwing.NaggerEvent += (sender, e) =>
             {
                 Interlocked.Increment(ref thrown);
                 throw new InvalidOperationException();
