@@ -178,7 +178,6 @@ namespace TeamCalendar
                             advNotif.Name = currentEvent.Name;
                             advNotif.EndDate = currentEvent.EndDate.Date;
                             advNotif.Category = currentEvent.Category;
-                            advNotif.XmlCategory = advNotif.XmlCategory;
                             scheduler.addEvent(cur, advNotif);
                         }
 
@@ -259,17 +258,16 @@ namespace TeamCalendar
             {
                 int selectedDayItem = monthCalendar.SelectedDayItem;
 
-                // Items 1 and 2 are Edit and Delete in the designer's order. They appear only when
-                // the day has events and a day item is selected.
+                // Edit and Delete appear only when the day has events and a day item is selected.
                 if ((events.Length > 0) && (selectedDayItem >= 0))
                 {
-                    contextMenu.Items[1].Visible = true;
-                    contextMenu.Items[2].Visible = true;
+                    editEventToolStripMenuItem.Visible = true;
+                    deleteEventToolStripMenuItem.Visible = true;
                 }
                 else
                 {
-                    contextMenu.Items[1].Visible = false;
-                    contextMenu.Items[2].Visible = false;
+                    editEventToolStripMenuItem.Visible = false;
+                    deleteEventToolStripMenuItem.Visible = false;
                 }
 
                 contextMenu.Show(monthCalendar, new Point(e.X, e.Y));
@@ -383,8 +381,7 @@ namespace TeamCalendar
 
             foreach (CalendarEvent calendarEvent in DataModel.Instance.calendarEvents)
             {
-                DateTime evtDate = calendarEvent.StartDate;
-                if (evtDate.CompareTo(date) == 0)
+                if (calendarEvent.StartDate.CompareTo(date) == 0)
                 {
                     Array.Resize(ref events, eventCount + 1);
                     events[eventCount] = calendarEvent;
@@ -426,8 +423,6 @@ namespace TeamCalendar
             if (dr == DialogResult.OK)
             {
                 selectedEvent.Name = detailsForm.EventName;
-                selectedEvent.StartDate = selectedEvent.StartDate;
-                selectedEvent.EndDate = selectedEvent.EndDate;
                 selectedEvent.Category = detailsForm.Category;
                 selectedEvent.Reminder = detailsForm.Reminder;
                 syncCalendarModel();
@@ -597,8 +592,7 @@ namespace TeamCalendar
                 List<CalendarEvent> eventsToPurge = new List<CalendarEvent>();
                 foreach (CalendarEvent evt in DataModel.Instance.calendarEvents)
                 {
-                    DateTime evtDate = evt.StartDate;
-                    if (evtDate < todayMinusPurge)
+                    if (evt.StartDate < todayMinusPurge)
                     {
                         eventsToPurge.Add(evt);
                     }

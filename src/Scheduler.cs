@@ -135,7 +135,7 @@ namespace TeamCalendar
 							IEnumerator<KeyValuePair<DateTime, CalendarEvent>>  enumerator = messageQueue.GetEnumerator();
 							if (enumerator.MoveNext())
 							{
-								KeyValuePair<DateTime, CalendarEvent> item = (KeyValuePair<DateTime, CalendarEvent>)enumerator.Current;
+								KeyValuePair<DateTime, CalendarEvent> item = enumerator.Current;
 								DateTime time = item.Key;
 								if (DateTime.Now >= time)
 								{
